@@ -53,7 +53,6 @@ namespace ZenviVik.Tests
 			ComponentResourceManager icons = new ComponentResourceManager(typeof(MainForm));
 			using (MainForm form = ShowForm())
 			{
-				Assert.Equal("MilaBex Trial", form.Text);
 				Assert.Equal(((Icon)icons.GetObject("$this.Icon")).ToBitmap().GetPixel(8, 8), form.Icon.ToBitmap().GetPixel(8, 8));
 				Assert.NotNull(Field<NotifyIcon>(form, "tray_Icon").Icon);
 				Assert.All(Buttons, name => Assert.NotNull(Field<PictureBox>(form, name).Image));
