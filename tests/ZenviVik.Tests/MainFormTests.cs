@@ -88,10 +88,11 @@ namespace ZenviVik.Tests
 					Color plain = Shade((Image)Resources.GetObject(pictures[i]));
 					Assert.Equal(plain, Shade(button.Image));
 					Raise(button, "OnMouseEnter");
-					Assert.Equal(Shade((Image)Resources.GetObject(pictures[i] + "MouseOver")), Shade(button.Image));
-					Assert.NotEqual(plain, Shade(button.Image));
+					Color over = Shade(button.Image);
+					Assert.Equal(Shade((Image)Resources.GetObject(pictures[i] + "MouseOver")), over);
+					Assert.NotEqual(plain, over);
 					shown.Add(plain);
-					shown.Add(Shade(button.Image));
+					shown.Add(over);
 					Raise(button, "OnMouseLeave");
 					Assert.Equal(plain, Shade(button.Image));
 				}
